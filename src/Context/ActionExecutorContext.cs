@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using VALRELIO.Workflow.Common.Actions;
+
+namespace VALRELIO.Workflow.Common.Context
+{
+    /// <summary>
+    ///   Action执行器的上下文，按执行顺序记录Action并串联各Action的上下文
+    /// </summary>
+    [Serializable]
+    public class ActionExecutorContext : ContextImpl, IActionExecutorContext
+    {
+        /// <summary>
+        /// Actions in execution order. Each action's context is chained to the previous action's
+        /// context, so lookups from the last action can see values from earlier ones.
+        /// </summary>
+        private List<IAction> _actionList = new List<IAction>();
+
+        /// <summary>
+        /// The copy gets an empty action list, because only the base key/value data is copied.
+        /// </summary>
+        private ActionExecutorContext(ActionExecutorContext ctx) : base(ctx)
+        {
+        }
+
+        public ActionExecutorContext()
+        {
+        }
+
+        protected override ContextImpl InternalClone()
+        {
+            return new ActionExecutorContext(this);
+        }
+
+        /// <summary>
+        /// The first action's context hangs off this executor context. Each later one hangs off the
+        /// previous action's context, which forms one chain ending here.
+        /// </summary>
+        public void AddAction(IAction action)
+        {
+            IAction last = LastAction;
+            if (last == null)
+            {
+                _actionList.Add(action);
+                action.Context.Parent = this;
+                return;
+            }
+            action.Context.Parent = last.Context;
+            _actionList.Add(action);
+        }
+
+        public IAction LastAction
+        {
+            get
+            {
+                if (_actionList.Count == 0) return null;
+                return _actionList[_actionList.Count - 1];
+            }
+        }
+
+        /// <summary>
+        /// Only the removed action is detached. A later action whose parent was this action's
+        /// context keeps pointing at it.
+        /// </summary>
+        public void RemoveAction(IAction action)
+        {
+            action.Context.Parent = null;
+            _actionList.Remove(action);
+        }
+
+        public T TryGetTInContexts<T>(string key, IContext context = null)
+        {
+            IContext ctx = context;
+            if (ctx == null)
+            {
+                // With no context given and no actions recorded, this returns the default instead
+                // of throwing.
+                if (LastAction == null) return default(T);
+                ctx = LastAction.Context;
+            }
+            object obj = ctx.TryGet(key, true);
+            if (obj == null) return default(T);
+            return (T) obj;
+        }
+
+        /// <summary>
+        /// For value types default(T) is never null, so a missing key returns 0 or false here
+        /// instead of throwing.
+        /// </summary>
+        public T GetTInContexts<T>(string key, IContext context = null)
+        {
+            T obj = TryGetTInContexts<T>(key, context);
+            if (obj == null) throw new VALRELIOCommonException("000001$NOT_FOUND_KEY_IN_CONTEXT", key);
+            return obj;
+        }
+
+        public string GetStringInContexts(string key, IContext context = null, string defaultValue = "")
+        {
+            string obj = TryGetTInContexts<string>(key, context);
+            if (obj == null) return defaultValue;
+            return obj;
+        }
+
+        public bool GetBoolInContexts(string key, IContext context = null, bool defaultValue = false)
+        {
+            // Read as object so that a missing key yields null and defaultValue, rather than
+            // default(bool).
+            object obj = TryGetTInContexts<object>(key, context);
+            if (obj == null) return defaultValue;
+            return (bool) obj;
+        }
+    }
+}
