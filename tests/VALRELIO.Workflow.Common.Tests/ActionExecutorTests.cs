@@ -42,28 +42,27 @@ namespace VALRELIO.Workflow.Common.Tests
     {
     }
 
-    public class BeforeHandler : HandlerExecutor
+    /// <summary>
+    /// Logs its own class name into the "log" list of the run.
+    /// </summary>
+    public class LogHandler : HandlerExecutor
     {
         protected override void DoExecute()
         {
-            GetT<List<string>>("log").Add("before");
+            GetT<List<string>>("log").Add(GetType().Name);
         }
     }
 
-    public class AfterHandler : HandlerExecutor
+    public class BeforeHandler : LogHandler
     {
-        protected override void DoExecute()
-        {
-            GetT<List<string>>("log").Add("after");
-        }
     }
 
-    public class ConfiguredHandler : HandlerExecutor
+    public class AfterHandler : LogHandler
     {
-        protected override void DoExecute()
-        {
-            GetT<List<string>>("log").Add("configured");
-        }
+    }
+
+    public class ConfiguredHandler : LogHandler
+    {
     }
 
     public class VetoHandler : HandlerExecutor
@@ -114,7 +113,7 @@ namespace VALRELIO.Workflow.Common.Tests
             TestAction action = new TestAction("Run", On("Run", "after", typeof(AfterHandler)), On("Run", "before", typeof(BeforeHandler)), On("Other", "before", typeof(VetoHandler)));
             try
             {
-                Assert.Equal(new[] { "before", "action", "after" }, Run(action));
+                Assert.Equal(new[] { "BeforeHandler", "action", "AfterHandler" }, Run(action));
             }
             finally
             {
@@ -156,7 +155,7 @@ namespace VALRELIO.Workflow.Common.Tests
         {
             TestAction action = new TestAction("Configured", On("Configured", "after", typeof(AfterHandler)));
 
-            Assert.Equal(new[] { "action", "after", "configured" }, Run(action));
+            Assert.Equal(new[] { "action", "AfterHandler", "ConfiguredHandler" }, Run(action));
             Assert.True(WorkflowConfig.Instance().Message.Enabled);
             Assert.Equal("trace", WorkflowConfig.Instance().Message.Mode);
         }
