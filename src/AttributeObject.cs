@@ -130,11 +130,11 @@ namespace VALRELIO.Workflow.Common
             else if(value != null)
             {
                 this._attributes.Add(key, value);
-                if (!this._changedAttributes.ContainsKey(key))
+                if (!this._changedAttributes.ContainsKey(key) && _changeLog)
                 {
                     // For a newly added key the change log holds the new value, not an old one,
-                    // and this is recorded even when ChangeLog is off. A later read of the "old"
-                    // value therefore returns the value that was added.
+                    // and, as for updates, nothing is logged when ChangeLog is off. A later read
+                    // of the "old" value therefore returns the value that was added.
                     this._changedAttributes.Add(key, value);
                 }
             }
@@ -504,24 +504,24 @@ namespace VALRELIO.Workflow.Common
 
         /// <summary>
         /// This copies from this object into obj and fills only the keys obj lacks. Changed entries
-        /// are added only for keys obj did not have, and an existing change entry in obj for such a
-        /// key throws on Add.
+        /// are added only for keys obj did not have before the merge, and an existing change entry
+        /// in obj for such a key throws on Add.
         /// </summary>
         public void Merge(AttributeObject obj)
         {
-            foreach (KeyValuePair<string, object> e in this._attributes)
-            {
-                if (!obj._attributes.ContainsKey(e.Key))
-                {
-                    obj._attributes.Add(e.Key, e.Value);
-                }
-            }
-
             foreach (KeyValuePair<string, object> e in this._changedAttributes)
             {
                 if (!obj._attributes.ContainsKey(e.Key))
                 {
                     obj._changedAttributes.Add(e.Key, e.Value);
+                }
+            }
+
+            foreach (KeyValuePair<string, object> e in this._attributes)
+            {
+                if (!obj._attributes.ContainsKey(e.Key))
+                {
+                    obj._attributes.Add(e.Key, e.Value);
                 }
             }
         }
@@ -547,9 +547,7 @@ namespace VALRELIO.Workflow.Common
             {
                 if (!withouts.Contains(e.Key))
                 {
-                    // The check is on obj's attributes, not obj's change log. Add throws when obj
-                    // already logs the key but no longer holds it.
-                    if (obj._attributes.ContainsKey(e.Key))
+                    if (obj._changedAttributes.ContainsKey(e.Key))
                     {
                         obj._changedAttributes[e.Key] = e.Value;
                     }

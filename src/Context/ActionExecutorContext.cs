@@ -83,15 +83,11 @@ namespace VALRELIO.Workflow.Common.Context
             return (T) obj;
         }
 
-        /// <summary>
-        /// For value types default(T) is never null, so a missing key returns 0 or false here
-        /// instead of throwing.
-        /// </summary>
         public T GetTInContexts<T>(string key, IContext context = null)
         {
-            T obj = TryGetTInContexts<T>(key, context);
+            object obj = TryGetTInContexts<object>(key, context);
             if (obj == null) throw new VALRELIOCommonException("000001$NOT_FOUND_KEY_IN_CONTEXT", key);
-            return obj;
+            return (T) obj;
         }
 
         public string GetStringInContexts(string key, IContext context = null, string defaultValue = "")

@@ -13,7 +13,7 @@ namespace VALRELIO.Workflow.Common.Validators
     /// From that it builds paths for validation messages and passes property-change events up to
     /// the owner.
     /// </summary>
-    public abstract class ValueChangedNotifier : IOwnerAware
+    public abstract class ValueChangedNotifier : IOwnerAware, IValueChangedNotifier
     {
         /// <summary>
         /// The ownership links are left out of XStream serialization, so a deserialized object has
@@ -218,9 +218,9 @@ namespace VALRELIO.Workflow.Common.Validators
                 }
                 if (!string.IsNullOrEmpty(path))
                 {
-                    // A path that already starts with the separator is appended as it is, to avoid
-                    // doubling. Substring throws if the path is shorter than the separator.
-                    if (rs.Length == 0 || path.Substring(0, ProcessPath.ProcessPathSeparator.Length) == ProcessPath.ProcessPathSeparator)
+                    // A path that already starts with the separator, or follows one, is appended as
+                    // it is, to avoid doubling. Substring throws if the path is shorter than the separator.
+                    if (rs.Length == 0 || rs.ToString().EndsWith(ProcessPath.ProcessPathSeparator) || path.Substring(0, ProcessPath.ProcessPathSeparator.Length) == ProcessPath.ProcessPathSeparator)
                     {
                         rs.Append(path);
                     }
