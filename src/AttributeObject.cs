@@ -20,8 +20,8 @@ namespace VALRELIO.Workflow.Common
         private static List<string> _privateAttributes;
 
         /// <summary>
-        /// The ID counter is global, static and unsynchronized. Concurrent calls can return the
-        /// same value.
+        /// The ID counter is global and static. It is incremented atomically, so concurrent calls
+        /// get distinct values.
         /// </summary>
         public static int ID = 0;
 
@@ -32,8 +32,7 @@ namespace VALRELIO.Workflow.Common
 
         public static string GetID()
         {
-            ID++;
-            return ID.ToString();
+            return System.Threading.Interlocked.Increment(ref ID).ToString();
         }
 
         /// <summary>
@@ -505,13 +504,13 @@ namespace VALRELIO.Workflow.Common
         /// <summary>
         /// This copies from this object into obj and fills only the keys obj lacks. Changed entries
         /// are added only for keys obj did not have before the merge, and an existing change entry
-        /// in obj for such a key throws on Add.
+        /// in obj for such a key is kept, as the first old value.
         /// </summary>
         public void Merge(AttributeObject obj)
         {
             foreach (KeyValuePair<string, object> e in this._changedAttributes)
             {
-                if (!obj._attributes.ContainsKey(e.Key))
+                if (!obj._attributes.ContainsKey(e.Key) && !obj._changedAttributes.ContainsKey(e.Key))
                 {
                     obj._changedAttributes.Add(e.Key, e.Value);
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using VALRELIO.Workflow.Common.Actions;
 
 namespace VALRELIO.Workflow.Common.Context
@@ -24,6 +25,11 @@ namespace VALRELIO.Workflow.Common.Context
         }
 
         public ActionExecutorContext()
+        {
+        }
+
+        protected ActionExecutorContext(SerializationInfo info, StreamingContext ctx)
+            : base(info, ctx)
         {
         }
 
@@ -59,11 +65,12 @@ namespace VALRELIO.Workflow.Common.Context
         }
 
         /// <summary>
-        /// Only the removed action is detached. A later action whose parent was this action's
-        /// context keeps pointing at it.
+        /// The removed action is detached, and the action after it is chained to its parent.
         /// </summary>
         public void RemoveAction(IAction action)
         {
+            int index = _actionList.IndexOf(action);
+            if (index >= 0 && index < _actionList.Count - 1) _actionList[index + 1].Context.Parent = action.Context.Parent;
             action.Context.Parent = null;
             _actionList.Remove(action);
         }
@@ -73,10 +80,8 @@ namespace VALRELIO.Workflow.Common.Context
             IContext ctx = context;
             if (ctx == null)
             {
-                // With no context given and no actions recorded, this returns the default instead
-                // of throwing.
-                if (LastAction == null) return default(T);
-                ctx = LastAction.Context;
+                // With no context given and no actions recorded, this executor context is searched.
+                ctx = LastAction == null ? (IContext) this : LastAction.Context;
             }
             object obj = ctx.TryGet(key, true);
             if (obj == null) return default(T);

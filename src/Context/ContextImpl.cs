@@ -281,6 +281,11 @@ namespace VALRELIO.Workflow.Common.Context
         {
         }
 
+        protected ActionContext(SerializationInfo info, StreamingContext ctx)
+            : base(info, ctx)
+        {
+        }
+
         protected override ContextImpl InternalClone()
         {
             return new ActionContext(this);

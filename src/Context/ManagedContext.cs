@@ -26,28 +26,26 @@ namespace VALRELIO.Workflow.Common.Context
                 }
                 return null;
             }
-            // Uses Add, so setting it a second time throws on the duplicate key, and setting null
-            // throws when .Value is read.
-            set { Add(KEY_USERID, value.Value); }
+            // Setting null removes the user id.
+            set { if (value == null) Remove(KEY_USERID); else Set(KEY_USERID, value.Value); }
         }
 
         public CultureInfo ClientCulture
         {
             get
             {
-                // Get throws when the key was never set, so the IsNullOrEmpty check below only
-                // covers a stored empty string.
-                string clientCulture = (string)Get(KEY_CLIENT_CULTURE);
+                // A culture that was never set, or a stored empty string, reads as null.
+                string clientCulture = (string)TryGet(KEY_CLIENT_CULTURE);
                 if (string.IsNullOrEmpty(clientCulture)) return null;
                 return CultureInfo.GetCultureInfo(clientCulture);
             }
             // A null value is ignored and leaves any earlier culture in place. A second non-null
-            // set throws on the duplicate key.
+            // set replaces it.
             set
             {
                 if (value != null)
                 {
-                    Add(KEY_CLIENT_CULTURE, value.Name);
+                    Set(KEY_CLIENT_CULTURE, value.Name);
                 }
             }
         }

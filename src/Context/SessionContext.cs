@@ -18,8 +18,7 @@ namespace VALRELIO.Workflow.Common.Context
         }
 
         /// <summary>
-        /// Same rules as in ManagedContext. Get throws on a stored null, and a non-long value fails
-        /// the cast.
+        /// Same rules as in ManagedContext. A non-long value fails the cast.
         /// </summary>
         public long? UserID
         {
@@ -31,17 +30,16 @@ namespace VALRELIO.Workflow.Common.Context
                 }
                 return null;
             }
-            // Add throws if UserID is already set. A null value throws on .Value.
-            set { Add(KEY_USERID, value.Value); }
+            // Setting null removes the user id.
+            set { if (value == null) Remove(KEY_USERID); else Set(KEY_USERID, value.Value); }
         }
 
         public CultureInfo ClientCulture
         {
             get
             {
-                // Get throws when no culture was ever stored. Only a stored empty string returns
-                // null.
-                string clientCulture = (string)Get(KEY_CLIENT_CULTURE);
+                // A culture that was never set, or a stored empty string, reads as null.
+                string clientCulture = (string)TryGet(KEY_CLIENT_CULTURE);
                 if (string.IsNullOrEmpty(clientCulture)) return null;
                 return CultureInfo.GetCultureInfo(clientCulture);
             }
@@ -49,7 +47,7 @@ namespace VALRELIO.Workflow.Common.Context
             {
                 if (value != null)
                 {
-                    Add(KEY_CLIENT_CULTURE, value.Name);
+                    Set(KEY_CLIENT_CULTURE, value.Name);
                 }
             }
         }

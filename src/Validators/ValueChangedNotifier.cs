@@ -177,7 +177,7 @@ namespace VALRELIO.Workflow.Common.Validators
                                 if (string.IsNullOrEmpty(mNamePath))
                                 {
                                     //这部分应该用如下名字，因为它后面都要减去用户定义名的部分
-                                    path = ProcessValidationNameResources.GetNameResources(groupValidator.GetType().GetProperty(mName).DeclaringType.FullName + "." + mName);
+                                    mNamePath = ProcessValidationNameResources.GetNameResources(groupValidator.GetType().GetProperty(mName).DeclaringType.FullName + "." + mName);
                                 }
                             }
                             else

@@ -58,7 +58,7 @@ namespace VALRELIO.Workflow.Common.Tests
             executor.Set("flag", false);
 
             Assert.Equal("none", executor.GetStringInContexts("document", null, "none"));
-            Assert.True(executor.GetBoolInContexts("flag", null, true));
+            Assert.False(executor.GetBoolInContexts("flag", null, true));
             executor.AddAction(new TestAction("Run"));
             Assert.Equal("", executor.GetStringInContexts("document"));
             Assert.True(executor.GetBoolInContexts("missing", null, true));

@@ -21,12 +21,17 @@ namespace VALRELIO.Workflow.Common.Tests
             Bag source = new Bag();
             source.SetStringAttribute("k", "1");
             source.SetStringAttribute("k", "2");
+            source.SetStringAttribute("gone", "x");
             Bag target = new Bag();
+            target.SetStringAttribute("gone", "b");
+            target.SetStringAttribute("gone", null);
 
             source.Merge(target);
 
             Assert.Equal("2", target.GetStringAttribute("k"));
             Assert.Equal("1", target.GetOldStringAttribute("k"));
+            Assert.Equal("x", target.GetStringAttribute("gone"));
+            Assert.Equal("b", target.GetOldStringAttribute("gone"));
         }
 
         [Fact]

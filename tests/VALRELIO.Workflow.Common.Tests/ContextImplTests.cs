@@ -98,15 +98,25 @@ namespace VALRELIO.Workflow.Common.Tests
             ManagedContext context = new ManagedContext();
             context.Set("document", "report.doc");
             context.UserID = 7;
-            DataContractSerializer serializer = new DataContractSerializer(typeof(ManagedContext), new[] { typeof(Dictionary<string, object>) });
-            MemoryStream stream = new MemoryStream();
+            ActionContext action = new ActionContext { Accept = false };
+            ActionExecutorContext executor = new ActionExecutorContext();
+            executor.Set("tenant", "t1");
 
-            serializer.WriteObject(stream, context);
-            stream.Position = 0;
-            ManagedContext copy = (ManagedContext) serializer.ReadObject(stream);
+            ManagedContext copy = RoundTrip(context);
 
             Assert.Equal("report.doc", copy.GetString("document"));
             Assert.Equal(7L, copy.UserID);
+            Assert.False(RoundTrip(action).Accept);
+            Assert.Equal("t1", RoundTrip(executor).GetString("tenant"));
+        }
+
+        private static T RoundTrip<T>(T context)
+        {
+            DataContractSerializer serializer = new DataContractSerializer(typeof(T), new[] { typeof(Dictionary<string, object>) });
+            MemoryStream stream = new MemoryStream();
+            serializer.WriteObject(stream, context);
+            stream.Position = 0;
+            return (T) serializer.ReadObject(stream);
         }
     }
 }

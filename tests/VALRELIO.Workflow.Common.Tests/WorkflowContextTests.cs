@@ -36,11 +36,19 @@ namespace VALRELIO.Workflow.Common.Tests
             SessionContext session = new SessionContext();
             Assert.Null(managed.UserID);
             Assert.Null(session.UserID);
+            Assert.Null(managed.ClientCulture);
+            Assert.Null(session.ClientCulture);
 
+            managed.UserID = 6;
             managed.UserID = 7;
+            managed.ClientCulture = new CultureInfo("en-US");
             managed.ClientCulture = new CultureInfo("zh-CN");
             session.UserID = 8;
+            session.ClientCulture = new CultureInfo("zh-CN");
             session.ClientCulture = new CultureInfo("en-US");
+            managed.UserID = null;
+            Assert.Null(managed.UserID);
+            managed.UserID = 7;
             ManagedContext managedClone = managed.Clone();
             SessionContext sessionClone = session.Clone();
 
