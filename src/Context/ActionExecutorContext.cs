@@ -91,7 +91,7 @@ namespace VALRELIO.Workflow.Common.Context
         public T GetTInContexts<T>(string key, IContext context = null)
         {
             object obj = TryGetTInContexts<object>(key, context);
-            if (obj == null) throw new VALRELIOCommonException("000001$NOT_FOUND_KEY_IN_CONTEXT", key);
+            if (obj == null) throw new VALRELIOCommonException(CommonErrorCode.NOT_FOUND_KEY_IN_CONTEXT, key);
             return (T) obj;
         }
 

@@ -90,7 +90,7 @@ namespace VALRELIO.Workflow.Common.Context
         public T GetT<T>(string key, bool includeParent = false)
         {
             object obj = Get(key, includeParent);
-            if (obj == null) throw new VALRELIOCommonException("000001$NOT_FOUND_KEY_IN_CONTEXT", key);
+            if (obj == null) throw new VALRELIOCommonException(CommonErrorCode.NOT_FOUND_KEY_IN_CONTEXT, key);
             return (T) obj;
         }
 
@@ -118,7 +118,7 @@ namespace VALRELIO.Workflow.Common.Context
         public object Get(string key, bool includeParent = false)
         {
             object obj = TryGet(key, includeParent);
-            if (obj == null) throw new VALRELIOCommonException("000001$NOT_FOUND_KEY_IN_CONTEXT", key);
+            if (obj == null) throw new VALRELIOCommonException(CommonErrorCode.NOT_FOUND_KEY_IN_CONTEXT, key);
             return obj;
         }
 
