@@ -85,10 +85,10 @@ namespace VALRELIO.Workflow.Common
 
         public object GetAttributeObject(string key)
         {
-            object vaue = null;
-            if (this._attributes.TryGetValue(key, out vaue))
+            object value = null;
+            if (this._attributes.TryGetValue(key, out value))
             {
-                return vaue;
+                return value;
             }
             else
             {

@@ -78,8 +78,8 @@ namespace VALRELIO.Workflow.Common.Actions
         /// <summary>
         /// 执行Handler
         /// </summary>
-        /// <param name="Handler"></param>
-        void Execute(IHandler Handler);
+        /// <param name="handler"></param>
+        void Execute(IHandler handler);
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace VALRELIO.Workflow.Common.Actions
             return null;
         }
 
-        private IHandlerExecutor DoCreateHandlerExecutor2(IHandler handler)
+        private IHandlerExecutor CreateHandlerExecutor(IHandler handler)
         {
             if (handler is TypeHandler)
             {
@@ -109,7 +109,7 @@ namespace VALRELIO.Workflow.Common.Actions
                 if (this.Accept)
                 {
                     IHandler handler = listener.Handlers[i];
-                    IHandlerExecutor he = this.DoCreateHandlerExecutor2(handler);
+                    IHandlerExecutor he = this.CreateHandlerExecutor(handler);
                     he.ListenerExecutor = this;
                     he.Execute(handler);
                 }
