@@ -176,8 +176,7 @@ namespace VALRELIO.Workflow.Common
             // size of 250 keeps the first 250.
             if (value.Length > size)
             {
-                string svalue = value.Substring(0, size);
-                this.SetStringAttribute(key, svalue);
+                this.SetStringAttribute(key, value.Substring(0, size));
                 return;
             }
             this.SetStringAttribute(key, value);

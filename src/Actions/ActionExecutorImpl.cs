@@ -82,9 +82,7 @@ namespace VALRELIO.Workflow.Common.Actions
         /// <returns></returns>
         protected virtual IListenerExecutor DoCreateListenerExecutor()
         {
-            IListenerExecutor rs = new ListenerExecutor();
-
-            return rs;
+            return new ListenerExecutor();
         }
 
         protected virtual void DoBeforeExecute(IAction action)

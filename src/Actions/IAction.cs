@@ -43,11 +43,7 @@ namespace VALRELIO.Workflow.Common.Actions
     /// </summary>
     public interface IActionExecutor
     {
-        /// <summary>
-        /// Declared with the full type name, which resolves to the same IAction as the one in this
-        /// file.
-        /// </summary>
-        void Execute(VALRELIO.Workflow.Common.Actions.IAction action);
+        void Execute(IAction action);
     }
 
     /// <summary>

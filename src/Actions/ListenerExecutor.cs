@@ -87,8 +87,7 @@ namespace VALRELIO.Workflow.Common.Actions
                 // must have a public parameterless constructor and must implement
                 // IHandlerExecutor, or the cast throws.
                 Type type = RuntimeResolver.ResolveRuntimeType(th.Class, true);
-                object obj = Activator.CreateInstance(type);
-                return (IHandlerExecutor)obj;
+                return (IHandlerExecutor)Activator.CreateInstance(type);
             }
             else
             {

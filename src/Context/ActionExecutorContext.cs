@@ -81,7 +81,7 @@ namespace VALRELIO.Workflow.Common.Context
             if (ctx == null)
             {
                 // With no context given and no actions recorded, this executor context is searched.
-                ctx = LastAction == null ? (IContext) this : LastAction.Context;
+                ctx = LastAction == null ? this : LastAction.Context;
             }
             object obj = ctx.TryGet(key, true);
             if (obj == null) return default(T);

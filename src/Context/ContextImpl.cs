@@ -67,8 +67,7 @@ namespace VALRELIO.Workflow.Common.Context
         public void Set(string key, object obj)
         {
             object oldData;
-            bool exists = _data.TryGetValue(key, out oldData);
-            if (exists)
+            if (_data.TryGetValue(key, out oldData))
             {
                 _data[key] = obj;
                 return;
@@ -246,9 +245,7 @@ namespace VALRELIO.Workflow.Common.Context
         /// </summary>
         protected ContextImpl(SerializationInfo info, StreamingContext ctx)
         {
-            Dictionary<string, object>
-                db = (Dictionary<string, object>) info.GetValue("Context", typeof (Dictionary<string, object>));
-            _data = db;
+            _data = (Dictionary<string, object>) info.GetValue("Context", typeof (Dictionary<string, object>));
         }
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext ctx)
